@@ -1,0 +1,127 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using CamBam.CAD;
+using CamBam.UI;
+using CamBam.Geom;
+using CamBam.Actions;
+using CamBam;
+using CamBam.Util;
+
+namespace CentreLines {
+	public class PluginEntry {
+		// EntryPoint - Do not Remove
+		public static void InitPlugin(CamBamUI ui) {
+			ToolStripMenuItem mnu = new ToolStripMenuItem();
+			mnu.Text = "Centre Lines";
+			mnu.Click += plugin_clicked;
+			
+			// Draw menu
+			ui.Menus.mnuDraw.DropDownItems.Add(mnu);
+		}
+		
+		public static void plugin_clicked(object sender, EventArgs e) {
+			Myplugin myplugin = new Myplugin();
+			myplugin.main();
+		}
+	}
+	
+	public class Myplugin {
+		private static ICADView view = CamBamUI.MainUI.ActiveView;
+		private static CADFile myfile = view.CADFile;
+		
+		public void main() {
+			if (view.SelectedEntities.Length != 1) {
+				message();
+			} else {
+				foreach (CamBam.CAD.Entity e in view.SelectedEntities) {
+					if (e is PolyRectangle) {
+						CamBamUI.MainUI.UndoBuffer.AddUndoPoint(TextTranslation.Translate("Undo Rectangle Centre Lines"));
+						CamBamUI.MainUI.UndoBuffer.Add(myfile.ActiveLayer.Entities);
+						draw_centrelines_rectangle(e);
+					} else if (e is Circle) {
+						CamBamUI.MainUI.UndoBuffer.AddUndoPoint(TextTranslation.Translate("Undo Circle Centre Lines"));
+						CamBamUI.MainUI.UndoBuffer.Add(myfile.ActiveLayer.Entities);
+						draw_centrelines_circle(e);
+					} else {
+						message();
+					}
+				}
+			}
+		}
+		
+		private void draw_centrelines_circle(Entity circle) {
+			Circle Ucircle = new Circle();
+			Point3F Pcircle = new Point3F();
+			Point3F East, West, North, South;
+			double CircleDia = 0.0;
+			
+			Polyline rotinev = new Polyline();
+			Polyline roundv = new Polyline();
+			
+			Ucircle.CloneFrom(circle);
+			Pcircle = Ucircle.GetCentroid();
+			CircleDia = Ucircle.Diameter / 2;
+			West = new Point3F(Pcircle.X - CircleDia, Pcircle.Y, 0);
+			East = new Point3F(Pcircle.X + CircleDia, Pcircle.Y, 0);
+			North = new Point3F(Pcircle.X, Pcircle.Y + CircleDia, 0);
+			South = new Point3F(Pcircle.X, Pcircle.Y - CircleDia, 0);
+			
+			rotinev.Add(North);
+			rotinev.Add(South);
+			roundv.Add(West);
+			roundv.Add(East);
+			
+			myfile.Add(roundv);
+			myfile.Add(rotinev);
+			
+			view.RefreshView();		
+		}
+		
+		private void draw_centrelines_rectangle(Entity polyrect) {
+			PolyRectangle Upolyrect = new PolyRectangle();
+			Polyline[] test1 = new Polyline[1];
+			PolylineItem[] Point = new PolylineItem[4];
+			Polyline[] rotine = new Polyline[2];
+			Polyline Polytest = new Polyline(), Polytest1 = new Polyline();
+			Polyline Polytest2 = new Polyline(), Polytest3 = new Polyline();
+			Polyline P1 = new Polyline(), P2 = new Polyline();
+
+			Upolyrect.CloneFrom(polyrect);
+			test1 = Upolyrect.ConvertToPolylines(true);
+
+			for (int i = 0; i < 4; ++i) {
+				Point[i] = test1[0].Points[i];
+			}
+
+			Point3F A = new Point3F(Point[0].Point.X, Point[0].Point.Y, 0);
+			Point3F B = new Point3F(Point[1].Point.X, Point[1].Point.Y, 0);
+			Point3F C = new Point3F(Point[2].Point.X, Point[2].Point.Y, 0);
+			Point3F D = new Point3F(Point[3].Point.X, Point[3].Point.Y, 0);
+
+			Polytest.Add(A);
+			Polytest.Add(B);
+			Polytest1.Add(B);
+			Polytest1.Add(C);
+			Polytest2.Add(C);
+			Polytest2.Add(D);
+			Polytest3.Add(D);
+			Polytest3.Add(A);
+			
+			P1.Add(Polytest.GetCentroid());
+			P1.Add(Polytest2.GetCentroid());
+			P2.Add(Polytest1.GetCentroid());
+			P2.Add(Polytest3.GetCentroid());
+			
+			myfile.Add(P1);
+			myfile.Add(P2);
+
+			view.RefreshView();
+		}
+		
+		private void message() {
+			MessageBox.Show(TextTranslation.Translate("Please select 1 Circle or Polyrectangle"));
+		}
+	}
+	
+}
