@@ -9,7 +9,6 @@ class Program {
 	static string shown;
 	static int checks, failed;
 
-	// Gives "message" or what the click drew.
 	static string Click(params Entity[] selection) {
 		ui.ActiveView.SelectedEntities = selection;
 		ui.ActiveView.CADFile.ActiveLayer.Entities.Clear();
@@ -36,7 +35,8 @@ class Program {
 		Check("menu", ui.Menus.mnuDraw.DropDownItems[0].Text == "Centre Lines");
 		Circle circle = new Circle { Center = new Point3F(10, 20, 0), Diameter = 8 };
 		Check("circle", Click(circle) == "Polyline (6, 20) (14, 20);Polyline (10, 24) (10, 16)");
-		PolyRectangle rect = new PolyRectangle { Width = 40, Height = 20 };
+		PolyRectangle rect = new PolyRectangle { Width = 40, Height = 20, CornerRadius = 5 };
+		ui.ActiveView = new CADView();
 		Check("rectangle", Click(rect) == "Polyline (20, 0) (20, 20);Polyline (40, 10) (0, 10)");
 		Check("other", Click(circle, rect) + Click(new Polyline()) == "messagemessage");
 		Console.WriteLine(checks - failed + " passed, " + failed + " failed");

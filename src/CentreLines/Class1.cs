@@ -27,8 +27,8 @@ namespace CentreLines {
 	}
 	
 	public class Myplugin {
-		private static ICADView view = CamBamUI.MainUI.ActiveView;
-		private static CADFile myfile = view.CADFile;
+		private ICADView view = CamBamUI.MainUI.ActiveView;
+		private CADFile myfile = CamBamUI.MainUI.ActiveView.CADFile;
 		
 		public void main() {
 			if (view.SelectedEntities.Length != 1) {
@@ -88,6 +88,7 @@ namespace CentreLines {
 			Polyline P1 = new Polyline(), P2 = new Polyline();
 
 			Upolyrect.CloneFrom(polyrect);
+			Upolyrect.CornerRadius = 0;
 			test1 = Upolyrect.ConvertToPolylines(true);
 
 			for (int i = 0; i < 4; ++i) {

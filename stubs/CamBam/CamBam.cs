@@ -36,14 +36,15 @@ namespace CamBam.CAD {
 
 	public class PolyRectangle : Entity {
 		public Point3F Corner;
-		public double Width, Height;
+		public double Width, Height, CornerRadius;
 		public Polyline[] ConvertToPolylines(bool closed) {
 			Polyline p = new Polyline();
-			Point3F c = Corner;
-			p.Add(c);
-			p.Add(new Point3F(c.X + Width, c.Y, c.Z));
-			p.Add(new Point3F(c.X + Width, c.Y + Height, c.Z));
-			p.Add(new Point3F(c.X, c.Y + Height, c.Z));
+			double r = CornerRadius, x0 = Corner.X, y0 = Corner.Y, x1 = x0 + Width, y1 = y0 + Height;
+			double[] x = { x0 + r, x1 - r, x1, x1, x1 - r, x0 + r, x0, x0 }, y = { y0, y0, y0 + r, y1 - r, y1, y1, y1 - r, y0 + r };
+			// With no radius, only the corners.
+			for (int i = 0; i < 8; i += r == 0 ? 2 : 1) {
+				p.Add(new Point3F(x[i], y[i], Corner.Z));
+			}
 			return new Polyline[] { p };
 		}
 	}
@@ -88,13 +89,9 @@ namespace CamBam.CAD {
 
 namespace CamBam.Actions {
 	public class UndoBuffer {
-		public string UndoPoint;
-		public List<Entity> Entities;
 		public void AddUndoPoint(string name) {
-			UndoPoint = name;
 		}
 		public void Add(List<Entity> entities) {
-			Entities = new List<Entity>(entities);
 		}
 	}
 }
