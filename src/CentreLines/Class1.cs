@@ -34,7 +34,7 @@ namespace CentreLines {
 			if (view.SelectedEntities.Length != 1) {
 				message();
 			} else {
-				foreach (CamBam.CAD.Entity e in view.SelectedEntities) {
+				foreach (Entity e in view.SelectedEntities) {
 					if (e is PolyRectangle) {
 						CamBamUI.MainUI.UndoBuffer.AddUndoPoint(TextTranslation.Translate("Undo Rectangle Centre Lines"));
 						CamBamUI.MainUI.UndoBuffer.Add(myfile.ActiveLayer.Entities);
@@ -52,9 +52,9 @@ namespace CentreLines {
 		
 		private void draw_centrelines_circle(Entity circle) {
 			Circle Ucircle = new Circle();
-			Point3F Pcircle = new Point3F();
+			Point3F Pcircle;
 			Point3F East, West, North, South;
-			double CircleDia = 0.0;
+			double CircleDia;
 			
 			Polyline rotinev = new Polyline();
 			Polyline roundv = new Polyline();
@@ -80,9 +80,8 @@ namespace CentreLines {
 		
 		private void draw_centrelines_rectangle(Entity polyrect) {
 			PolyRectangle Upolyrect = new PolyRectangle();
-			Polyline[] test1 = new Polyline[1];
+			Polyline[] test1;
 			PolylineItem[] Point = new PolylineItem[4];
-			Polyline[] rotine = new Polyline[2];
 			Polyline Polytest = new Polyline(), Polytest1 = new Polyline();
 			Polyline Polytest2 = new Polyline(), Polytest3 = new Polyline();
 			Polyline P1 = new Polyline(), P2 = new Polyline();
