@@ -54,18 +54,18 @@ namespace CentreLines {
 			Circle Ucircle = new Circle();
 			Point3F Pcircle;
 			Point3F East, West, North, South;
-			double CircleDia;
+			double CircleRadius;
 			
 			Polyline rotinev = new Polyline();
 			Polyline roundv = new Polyline();
 			
 			Ucircle.CloneFrom(circle);
 			Pcircle = Ucircle.GetCentroid();
-			CircleDia = Ucircle.Diameter / 2;
-			West = new Point3F(Pcircle.X - CircleDia, Pcircle.Y, 0);
-			East = new Point3F(Pcircle.X + CircleDia, Pcircle.Y, 0);
-			North = new Point3F(Pcircle.X, Pcircle.Y + CircleDia, 0);
-			South = new Point3F(Pcircle.X, Pcircle.Y - CircleDia, 0);
+			CircleRadius = Ucircle.Diameter / 2;
+			West = new Point3F(Pcircle.X - CircleRadius, Pcircle.Y, 0);
+			East = new Point3F(Pcircle.X + CircleRadius, Pcircle.Y, 0);
+			North = new Point3F(Pcircle.X, Pcircle.Y + CircleRadius, 0);
+			South = new Point3F(Pcircle.X, Pcircle.Y - CircleRadius, 0);
 			
 			rotinev.Add(North);
 			rotinev.Add(South);
