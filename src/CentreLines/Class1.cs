@@ -56,8 +56,8 @@ namespace CentreLines {
 			Point3F East, West, North, South;
 			double CircleRadius;
 			
-			Polyline rotinev = new Polyline();
-			Polyline roundv = new Polyline();
+			Polyline vertical = new Polyline();
+			Polyline horizontal = new Polyline();
 			
 			Ucircle.CloneFrom(circle);
 			Pcircle = Ucircle.GetCentroid();
@@ -67,13 +67,13 @@ namespace CentreLines {
 			North = new Point3F(Pcircle.X, Pcircle.Y + CircleRadius, 0);
 			South = new Point3F(Pcircle.X, Pcircle.Y - CircleRadius, 0);
 			
-			rotinev.Add(North);
-			rotinev.Add(South);
-			roundv.Add(West);
-			roundv.Add(East);
+			vertical.Add(North);
+			vertical.Add(South);
+			horizontal.Add(West);
+			horizontal.Add(East);
 			
-			myfile.Add(roundv);
-			myfile.Add(rotinev);
+			myfile.Add(horizontal);
+			myfile.Add(vertical);
 			
 			view.RefreshView();		
 		}
