@@ -80,38 +80,38 @@ namespace CentreLines {
 		
 		private void draw_centrelines_rectangle(Entity polyrect) {
 			PolyRectangle Upolyrect = new PolyRectangle();
-			Polyline[] test1;
-			PolylineItem[] Point = new PolylineItem[4];
-			Polyline Polytest = new Polyline(), Polytest1 = new Polyline();
-			Polyline Polytest2 = new Polyline(), Polytest3 = new Polyline();
+			Polyline[] polylines;
+			PolylineItem[] corners = new PolylineItem[4];
+			Polyline sideAB = new Polyline(), sideBC = new Polyline();
+			Polyline sideCD = new Polyline(), sideDA = new Polyline();
 			Polyline P1 = new Polyline(), P2 = new Polyline();
 
 			Upolyrect.CloneFrom(polyrect);
 			Upolyrect.CornerRadius = 0;
-			test1 = Upolyrect.ConvertToPolylines(true);
+			polylines = Upolyrect.ConvertToPolylines(true);
 
 			for (int i = 0; i < 4; ++i) {
-				Point[i] = test1[0].Points[i];
+				corners[i] = polylines[0].Points[i];
 			}
 
-			Point3F A = new Point3F(Point[0].Point.X, Point[0].Point.Y, 0);
-			Point3F B = new Point3F(Point[1].Point.X, Point[1].Point.Y, 0);
-			Point3F C = new Point3F(Point[2].Point.X, Point[2].Point.Y, 0);
-			Point3F D = new Point3F(Point[3].Point.X, Point[3].Point.Y, 0);
+			Point3F A = new Point3F(corners[0].Point.X, corners[0].Point.Y, 0);
+			Point3F B = new Point3F(corners[1].Point.X, corners[1].Point.Y, 0);
+			Point3F C = new Point3F(corners[2].Point.X, corners[2].Point.Y, 0);
+			Point3F D = new Point3F(corners[3].Point.X, corners[3].Point.Y, 0);
 
-			Polytest.Add(A);
-			Polytest.Add(B);
-			Polytest1.Add(B);
-			Polytest1.Add(C);
-			Polytest2.Add(C);
-			Polytest2.Add(D);
-			Polytest3.Add(D);
-			Polytest3.Add(A);
+			sideAB.Add(A);
+			sideAB.Add(B);
+			sideBC.Add(B);
+			sideBC.Add(C);
+			sideCD.Add(C);
+			sideCD.Add(D);
+			sideDA.Add(D);
+			sideDA.Add(A);
 			
-			P1.Add(Polytest.GetCentroid());
-			P1.Add(Polytest2.GetCentroid());
-			P2.Add(Polytest1.GetCentroid());
-			P2.Add(Polytest3.GetCentroid());
+			P1.Add(sideAB.GetCentroid());
+			P1.Add(sideCD.GetCentroid());
+			P2.Add(sideBC.GetCentroid());
+			P2.Add(sideDA.GetCentroid());
 			
 			myfile.Add(P1);
 			myfile.Add(P2);
